@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace Athena
 {
+    public delegate void MyToolstripEventHandler(string bndbutton);
+
     class BandToolStrip
     {
         public event MyToolstripEventHandler ToolstripClick;

@@ -25,7 +25,10 @@ namespace Athena
       set 
       { 
         f_DbGoalFileName = value;
-        DbGoalConnection = GetDbGoalConnection();
+        if (DbGoalFileName.ToUpper().EndsWith(".MDB"))
+        {
+          DbGoalConnection = GetDbGoalConnection();
+        }
       }
     }
 

@@ -152,7 +152,7 @@ namespace Athena
       tsCbxGraphType.Enabled = false;
       tsCbxUpdateTime.Enabled = false;
       this.MyToolStrip.Items["-2"].Enabled = false;
-      this.MyToolStrip.Items["all"].Enabled = false;
+      this.MyToolStrip.Items["All"].Enabled = false;
       toolStripSplitButton1.Enabled = false;
       toolStripProgressBar1.Enabled = false;
       cbxOp.Enabled = false;
@@ -176,7 +176,7 @@ namespace Athena
         tsCbxGraphType.Enabled = true;
         tsCbxUpdateTime.Enabled = true;
         MyToolStrip.Items["-2"].Enabled = true;
-        MyToolStrip.Items["all"].Enabled = true;
+        MyToolStrip.Items["All"].Enabled = true;
         toolStripSplitButton1.Enabled = true;
         toolStripProgressBar1.Enabled = true;
         cbxOp.Enabled = true;
@@ -234,7 +234,7 @@ namespace Athena
       cmbCbx.DataSource = dt;
       cmbCbx.DisplayMember = "DateAndName";
       cmbCbx.ValueMember = "ContestNr";
-      cmbCbx.SelectedValue = myNr;
+      cmbCbx.SelectedValue = (Int16)myNr;
       //  8/9/2012 indicate which contest is showed
       contestName = cmbCbx.Text;
       
@@ -251,7 +251,7 @@ namespace Athena
       cmbCbx.ValueMember = "ContestNr";
       // select last contest;
       Int32 Contestnr = Convert.ToInt16(dt.Rows[0]["ContestNr"]);
-      cmbCbx.SelectedValue = Contestnr;
+      cmbCbx.SelectedValue = (Int16)Contestnr;
       //  8/9/2012 indicate which contest is showed
       contestName = cmbCbx.Text;
       return Contestnr;
@@ -692,7 +692,7 @@ namespace Athena
       }
 
       // Call FormGoal 
-      FormGoalMain FormGoal = new FormGoalMain(logStart);
+      FormGoal FormGoal = new FormGoal(logStart);
       FormGoal.ShowDialog();
 
      f_GoalFileName = FormGoal.GoalFileName;

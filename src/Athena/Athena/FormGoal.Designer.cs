@@ -59,6 +59,8 @@ namespace Athena {
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.offsetDateTimeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.showAccumulatedGoalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.showHourlyGoalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.comboBandBold = new Athena.BandComboBox();
             ((System.ComponentModel.ISupportInitialize)(this.dgvByBand)).BeginInit();
             this.toolStrip1.SuspendLayout();
@@ -283,7 +285,9 @@ namespace Athena {
             // toolsToolStripMenuItem
             // 
             this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.offsetDateTimeToolStripMenuItem});
+            this.offsetDateTimeToolStripMenuItem,
+            this.showAccumulatedGoalToolStripMenuItem,
+            this.showHourlyGoalToolStripMenuItem});
             this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
             this.toolsToolStripMenuItem.Size = new System.Drawing.Size(48, 20);
             this.toolsToolStripMenuItem.Text = "Tools";
@@ -294,6 +298,22 @@ namespace Athena {
             this.offsetDateTimeToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
             this.offsetDateTimeToolStripMenuItem.Text = "Offset DateTime";
             this.offsetDateTimeToolStripMenuItem.Click += new System.EventHandler(this.offsetDateTimeToolStripMenuItem_Click);
+            // 
+            // showAccumulatedGoalToolStripMenuItem
+            // 
+            this.showAccumulatedGoalToolStripMenuItem.CheckOnClick = true;
+            this.showAccumulatedGoalToolStripMenuItem.Name = "showAccumulatedGoalToolStripMenuItem";
+            this.showAccumulatedGoalToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
+            this.showAccumulatedGoalToolStripMenuItem.Text = "Show accumulated goal";
+            this.showAccumulatedGoalToolStripMenuItem.Click += new System.EventHandler(this.OnShowGoalClick);
+            // 
+            // showHourlyGoalToolStripMenuItem
+            // 
+            this.showHourlyGoalToolStripMenuItem.CheckOnClick = true;
+            this.showHourlyGoalToolStripMenuItem.Name = "showHourlyGoalToolStripMenuItem";
+            this.showHourlyGoalToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
+            this.showHourlyGoalToolStripMenuItem.Text = "Show hourly goal";
+            this.showHourlyGoalToolStripMenuItem.Click += new System.EventHandler(this.OnShowGoalClick);
             // 
             // comboBandBold
             // 
@@ -364,6 +384,8 @@ namespace Athena {
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem offsetDateTimeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem showAccumulatedGoalToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem showHourlyGoalToolStripMenuItem;
         private BandComboBox comboBandBold;
     }
 }

@@ -45,6 +45,21 @@ namespace Athena
 
         }
 
+        public string GoalFileName
+        {
+            get { return f_GoalFileName; }
+        }
+
+        public bool GoalAccumEnabled
+        {
+            get { return showAccumulatedGoalToolStripMenuItem.Checked; }
+        }
+
+        public bool GoalHourlyEnabled
+        {
+            get { return showHourlyGoalToolStripMenuItem.Checked; }
+        }
+
         private void GetStoredConfig() 
         { 
         // some control used to be filled with user defined values
@@ -58,6 +73,8 @@ namespace Athena
                 f_GoalFileName = "untitled.xml";
             }
 
+            showAccumulatedGoalToolStripMenuItem.Checked = mySettings.GoalAccum;
+            showHourlyGoalToolStripMenuItem.Checked = mySettings.GoalHourly;
          }
 
         private void StoreConfig()
@@ -67,31 +84,33 @@ namespace Athena
 
             // store the name of last-used table
             mySettings.GoalFileName = f_GoalFileName;
+            mySettings.GoalAccum = showAccumulatedGoalToolStripMenuItem.Checked;
+            mySettings.GoalHourly = showHourlyGoalToolStripMenuItem.Checked;
 
             // you need to call this to persist settings
             mySettings.Save();
         }
 
-        private void FillSchemaGoalDataset()
+        internal static void FillSchemaGoalDataset(DataSet goalDataSet)
         {
 
-            f_GoalDataSet.Tables.Add("goal_byband");
-            f_GoalDataSet.Tables.Add("goal_total");
+            goalDataSet.Tables.Add("goal_byband");
+            goalDataSet.Tables.Add("goal_total");
 
             // ByBand dataset definition
-            f_GoalDataSet.Tables["goal_byband"].Columns.Add("date_time", typeof(DateTime));
-            f_GoalDataSet.Tables["goal_byband"].Columns.Add("count", typeof(Int32));
-            f_GoalDataSet.Tables["goal_byband"].Columns.Add("bnd", typeof(float));
-            f_GoalDataSet.Tables["goal_byband"].Columns.Add("mult", typeof(double));
-            f_GoalDataSet.Tables["goal_byband"].Columns.Add("sumofpoints", typeof(double));
-            f_GoalDataSet.Tables["goal_byband"].Columns.Add("score", typeof(double));
+            goalDataSet.Tables["goal_byband"].Columns.Add("date_time", typeof(DateTime));
+            goalDataSet.Tables["goal_byband"].Columns.Add("count", typeof(Int32));
+            goalDataSet.Tables["goal_byband"].Columns.Add("bnd", typeof(float));
+            goalDataSet.Tables["goal_byband"].Columns.Add("mult", typeof(double));
+            goalDataSet.Tables["goal_byband"].Columns.Add("sumofpoints", typeof(double));
+            goalDataSet.Tables["goal_byband"].Columns.Add("score", typeof(double));
 
             // Total dataset definition
-            f_GoalDataSet.Tables["goal_total"].Columns.Add("date_time", typeof(DateTime));
-            f_GoalDataSet.Tables["goal_total"].Columns.Add("count", typeof(Int32));
-            f_GoalDataSet.Tables["goal_total"].Columns.Add("mult", typeof(double));
-            f_GoalDataSet.Tables["goal_total"].Columns.Add("sumofpoints", typeof(double));
-            f_GoalDataSet.Tables["goal_total"].Columns.Add("score", typeof(double));
+            goalDataSet.Tables["goal_total"].Columns.Add("date_time", typeof(DateTime));
+            goalDataSet.Tables["goal_total"].Columns.Add("count", typeof(Int32));
+            goalDataSet.Tables["goal_total"].Columns.Add("mult", typeof(double));
+            goalDataSet.Tables["goal_total"].Columns.Add("sumofpoints", typeof(double));
+            goalDataSet.Tables["goal_total"].Columns.Add("score", typeof(double));
         }
 
         private void FormGoal_Load(object sender, EventArgs e)
@@ -111,7 +130,7 @@ namespace Athena
                 f_saveFileInitialDirectory = Path.GetDirectoryName(Application.ExecutablePath);
             }
 
-            FillSchemaGoalDataset();
+            FillSchemaGoalDataset(f_GoalDataSet);
             GetStoredConfig();
             FormGoal_Init();
             this.Text = f_GoalFileName;
@@ -766,6 +785,11 @@ namespace Athena
                     this.Text = f_GoalFileName;
                 }
             }
+        }
+
+        private void OnShowGoalClick(object sender, EventArgs e)
+        {
+            StoreConfig();
         }
 
         private void OnPrintButton_Click(object sender, EventArgs e)

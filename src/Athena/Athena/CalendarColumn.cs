@@ -1,0 +1,110 @@
+using System;
+using System.Windows.Forms;
+
+namespace Athena
+{
+    // DataGridView column showing a date and time, edited in a DateTimePicker to the minute.
+    public class CalendarColumn : DataGridViewColumn
+    {
+        public CalendarColumn() : base(new CalendarCell())
+        {
+            DefaultCellStyle.Format = CalendarEditingControl.DateTimeFormat;
+        }
+    }
+
+    public class CalendarCell : DataGridViewTextBoxCell
+    {
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            CalendarEditingControl ctl = (CalendarEditingControl)DataGridView.EditingControl;
+            object value = GetValue(rowIndex);
+            ctl.Value = value is DateTime ? (DateTime)value : DateTime.Now;
+        }
+
+        public override Type EditType
+        {
+            get { return typeof(CalendarEditingControl); }
+        }
+
+        public override Type ValueType
+        {
+            get { return typeof(DateTime); }
+        }
+    }
+
+    class CalendarEditingControl : DateTimePicker, IDataGridViewEditingControl
+    {
+        public const string DateTimeFormat = "yyyy-MM-dd HH:mm";
+        private bool f_valueChanged;
+
+        public CalendarEditingControl()
+        {
+            Format = DateTimePickerFormat.Custom;
+            CustomFormat = DateTimeFormat;
+        }
+
+        public DataGridView EditingControlDataGridView { get; set; }
+
+        public int EditingControlRowIndex { get; set; }
+
+        public bool EditingControlValueChanged
+        {
+            get { return f_valueChanged; }
+            set { f_valueChanged = value; }
+        }
+
+        public object EditingControlFormattedValue
+        {
+            get { return Value.ToString(DateTimeFormat); }
+            set { Value = DateTime.Parse((string)value); }
+        }
+
+        public Cursor EditingPanelCursor
+        {
+            get { return Cursor; }
+        }
+
+        public bool RepositionEditingControlOnValueChange
+        {
+            get { return false; }
+        }
+
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
+        {
+            return EditingControlFormattedValue;
+        }
+
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            Font = dataGridViewCellStyle.Font;
+        }
+
+        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+        {
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Left:
+                case Keys.Right:
+                case Keys.Up:
+                case Keys.Down:
+                case Keys.Home:
+                case Keys.End:
+                    return true;
+                default:
+                    return !dataGridViewWantsInputKey;
+            }
+        }
+
+        public void PrepareEditingControlForEdit(bool selectAll)
+        {
+        }
+
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            f_valueChanged = true;
+            EditingControlDataGridView.NotifyCurrentCellDirty(true);
+            base.OnValueChanged(eventargs);
+        }
+    }
+}
