@@ -848,6 +848,9 @@ namespace Athena
             {
                 string expression = "bnd = '" + comboBandBold.SelectedItem.ToString() + " ' ";
                 bsGoalByBand.Filter = (expression);
+                // Mono's DataGridView does not show the rows that a filter brings back to an emptied list
+                dgvByBand.DataSource = null;
+                dgvByBand.DataSource = bsGoalByBand;
             }
         }
 

@@ -184,6 +184,8 @@ namespace Athena
                 this.XaxisManualEndDateTime = this.PickerEndDateTime.Value;
                 this.XaxisManualStartDateTime = this.PickerStartDateTime.Value;
             }
+            // set after the check: Mono raises FormClosing as soon as DialogResult is set
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -276,6 +278,7 @@ namespace Athena
         private void btnCancel_Click(object sender, EventArgs e)
         {
             this.allBoxesValid = true;
+            this.DialogResult = DialogResult.Cancel;
         }
 
     }
