@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Athena
@@ -12,7 +13,8 @@ namespace Athena
         }
     }
 
-    public class CalendarCell : DataGridViewTextBoxCell
+    // A plain cell: Mono's text box cell puts its own editing control in the picker's place.
+    public class CalendarCell : DataGridViewCell
     {
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
@@ -30,6 +32,24 @@ namespace Athena
         public override Type ValueType
         {
             get { return typeof(DateTime); }
+        }
+
+        public override Type FormattedValueType
+        {
+            get { return typeof(string); }
+        }
+
+        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState,
+            object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+        {
+            bool selected = (cellState & DataGridViewElementStates.Selected) != 0;
+            using (SolidBrush back = new SolidBrush(selected ? cellStyle.SelectionBackColor : cellStyle.BackColor))
+            {
+                graphics.FillRectangle(back, cellBounds);
+            }
+            PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
+            TextRenderer.DrawText(graphics, formattedValue as string, cellStyle.Font, cellBounds,
+                selected ? cellStyle.SelectionForeColor : cellStyle.ForeColor, TextFormatFlags.VerticalCenter);
         }
     }
 
@@ -102,8 +122,12 @@ namespace Athena
 
         protected override void OnValueChanged(EventArgs eventargs)
         {
-            f_valueChanged = true;
-            EditingControlDataGridView.NotifyCurrentCellDirty(true);
+            // Mono hands the grid over only after the cell has set the first value
+            if (EditingControlDataGridView != null)
+            {
+                f_valueChanged = true;
+                EditingControlDataGridView.NotifyCurrentCellDirty(true);
+            }
             base.OnValueChanged(eventargs);
         }
     }
