@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -16,7 +17,13 @@ namespace Athena.Tests
 
         protected AthenaTest()
         {
-            Settings.Reset();
+            // as at the first start: nothing stored
+            string settingsRoot = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            foreach (string stored in Directory.GetDirectories(settingsRoot).SelectMany(d => Directory.GetDirectories(d, "Athena.Tests*")))
+            {
+                Directory.Delete(stored, true);
+            }
+            Settings.Reload();
             Settings.Appversion = typeof(FormStatistics).Assembly.GetName().Version.ToString();
             Settings.DatabasePath = Log.Path;
             Settings.SelectedContest = 2;

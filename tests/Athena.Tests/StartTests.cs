@@ -47,9 +47,10 @@ namespace Athena.Tests
             Assert.Equal("2025-10-25 CQWW", Ui.Field<ToolStripComboBox>(Main, "tsCbxContestList").Text);
             Assert.Equal(new[] { -1f, 7f, 14f, 21f }, Bands());
             Assert.Equal(new Rectangle(30, 40, 900, 600), Main.Bounds);
-            // settings still at their defaults come back as such
-            Assert.Equal(100, Settings.YaxisManualBandQSO);
-            Assert.Equal(new System.DateTime(2000, 1, 1), Settings.XaxisManualStartDateTime);
+            // settings still at their defaults are read back as such
+            Properties.Settings stored = new Properties.Settings();
+            Assert.Equal(new System.DateTime(2000, 1, 1), stored.XaxisManualStartDateTime);
+            Assert.Equal(XaxisScaleModes.allbands, stored.XaxisScaleMode);
         }
 
         [Fact]
