@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Athena
@@ -19,7 +20,7 @@ namespace Athena
     {
       Form form = (Form)Control.FromHandle(windowHandle);
       WINDOWPLACEMENT placement = new WINDOWPLACEMENT();
-      placement.length = 1;
+      placement.length = Marshal.SizeOf(placement);
       placement.showCmd = form.WindowState;
       placement.rcNormalPosition = form.WindowState == FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
       return placement;
