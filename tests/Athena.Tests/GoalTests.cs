@@ -46,6 +46,32 @@ namespace Athena.Tests
             Ui.Field<ToolStripMenuItem>(editor, item).PerformClick();
         }
 
+        private static string[] Rows(DataTable table)
+        {
+            return table.Rows.Cast<DataRow>().Select(r => r["count"] + "|" + r["mult"] + "|" + r["sumofpoints"]).ToArray();
+        }
+
+        // Both tables hold only real rows, and each grid shows all of its rows (the by-band grid those of the chosen band).
+        private static void AssertGridsShowTheGoal(FormGoal editor)
+        {
+            DataTable byBand = Table(editor, "goal_byband");
+            DataTable total = Table(editor, "goal_total");
+            Assert.DoesNotContain(byBand.Rows.Cast<DataRow>(), r => r.IsNull("date_time") || r.IsNull("bnd"));
+            Assert.DoesNotContain(total.Rows.Cast<DataRow>(), r => r.IsNull("date_time"));
+            string band = Ui.Field<BandComboBox>(editor, "comboBandBold").SelectedItem.ToString();
+            Assert.Equal(byBand.Rows.Cast<DataRow>().Count(r => r["bnd"].ToString() == band) + 1, Ui.Field<DataGridView>(editor, "dgvByBand").Rows.Count);
+            Assert.Equal(total.Rows.Count + 1, Ui.Field<DataGridView>(editor, "dgvByTotal").Rows.Count);
+        }
+
+        // The user lands on the grid's new row, types value into the column's cell, and moves on to the first row.
+        private static void TypeNewRow(DataGridView grid, int column, string value)
+        {
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[column];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = value;
+            grid.CurrentCell = grid.Rows[0].Cells[column];
+        }
+
         [Fact]
         public void GoalButtonOpensEditorThatTakesAnEarlierContestFromALog()
         {
@@ -69,6 +95,7 @@ namespace Athena.Tests
                     bands.SelectedIndex = 2;
                     Assert.Equal(new object[] { 21f }, byBand.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).Where(v => v != null && v != DBNull.Value));
                     Assert.Equal(new[] { 2, 1 }, Table(editor, "goal_total").Rows.Cast<DataRow>().Select(r => (int)r["count"]));
+                    AssertGridsShowTheGoal(editor);
                     editor.Close();
                 }));
         }
@@ -110,8 +137,42 @@ namespace Athena.Tests
 
             Ui.Answering(() => Ui.Call(autoTotals, "OnClick", EventArgs.Empty), Ui.MessageBox("Totals", "Yes"));
             Assert.True(Ui.Field<DataGridView>(editor, "dgvByTotal").ReadOnly);
-            Assert.Equal(new[] { "2|1|6", "1|1|3" }, Table(editor, "goal_total").Rows.Cast<DataRow>()
-                .Select(r => r["count"] + "|" + r["mult"] + "|" + r["sumofpoints"]));
+            Assert.Equal(new[] { "2|1|6", "1|1|3" }, Rows(Table(editor, "goal_total")));
+
+            // 7 MHz: 4 QSOs in the first hour, then its row deleted
+            DataGridView byBand = Ui.Field<DataGridView>(editor, "dgvByBand");
+            byBand.CurrentCell = byBand.Rows[0].Cells[2];
+            Assert.True(byBand.BeginEdit(true));
+            byBand.EditingControl.Text = "4";
+            byBand.CurrentCell = byBand.Rows[byBand.NewRowIndex].Cells[2];
+            Assert.Equal(new[] { "5|1|6", "1|1|3" }, Rows(Table(editor, "goal_total")));
+            byBand.CurrentCell = byBand.Rows[0].Cells[2];
+            byBand.Rows[0].Selected = true;
+            Ui.Call(byBand, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Delete));
+            Ui.Pump();
+            Assert.Equal(new[] { "1|0|3", "1|1|3" }, Rows(Table(editor, "goal_total")));
+        }
+
+        [Fact]
+        public void TypedNewRowTakesTheDefaultsAndAnUntouchedOneIsDropped()
+        {
+            FormGoal editor = OpenGoalEditor();
+            AssertGridsShowTheGoal(editor);
+            DataGridView byBand = Ui.Field<DataGridView>(editor, "dgvByBand");
+            byBand.CurrentCell = byBand.Rows[byBand.NewRowIndex].Cells[2];
+            byBand.CurrentCell = byBand.Rows[0].Cells[2];
+            Assert.Equal(3, Table(editor, "goal_byband").Rows.Count);
+            AssertGridsShowTheGoal(editor);
+
+            // 7 MHz is chosen: the new row is on 7 MHz, an hour after the row above
+            TypeNewRow(byBand, 2, "5");
+            DataRow added = Table(editor, "goal_byband").Rows[3];
+            Assert.Equal(new object[] { GoalStart.AddHours(1), 5, 7f, 0d, 0d }, added.ItemArray.Take(5));
+            AssertGridsShowTheGoal(editor);
+
+            TypeNewRow(Ui.Field<DataGridView>(editor, "dgvByTotal"), 1, "8");
+            Assert.Equal(new object[] { GoalStart.AddHours(1), 8, 0d, 0d }, Table(editor, "goal_total").Rows[1].ItemArray.Take(4));
+            AssertGridsShowTheGoal(editor);
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace Athena {
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormGoal));
-            this.dgvByBand = new System.Windows.Forms.DataGridView();
+            this.dgvByBand = new Athena.GoalDataGridView();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.newToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -40,7 +40,7 @@ namespace Athena {
             this.printToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.helpToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.dgvByTotal = new System.Windows.Forms.DataGridView();
+            this.dgvByTotal = new Athena.GoalDataGridView();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.chkbxAutoTotal = new System.Windows.Forms.CheckBox();
             this.label4 = new System.Windows.Forms.Label();
@@ -356,7 +356,7 @@ namespace Athena {
             this.PerformLayout();
 
         }
-        private System.Windows.Forms.DataGridView dgvByBand;
+        private GoalDataGridView dgvByBand;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton newToolStripButton;
@@ -365,7 +365,7 @@ namespace Athena {
         private System.Windows.Forms.ToolStripButton printToolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator;
         private System.Windows.Forms.ToolStripButton helpToolStripButton;
-        private System.Windows.Forms.DataGridView dgvByTotal;
+        private GoalDataGridView dgvByTotal;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.CheckBox chkbxAutoTotal;
         private System.Windows.Forms.Label label4;

@@ -321,10 +321,25 @@ namespace Athena
             // Load xml data into goal_byband table
             if (File.Exists(xmlFileName))
             {
+                DetachGrids();
                 f_GoalDataSet.Tables["goal_byband"].Clear();
                 f_GoalDataSet.Tables["goal_total"].Clear();
                 f_GoalDataSet.ReadXml(xmlFileName, XmlReadMode.IgnoreSchema);
+                AttachGrids();
             }
+        }
+
+        // Mono's DataGridView adds a blank row when the list it shows is refilled or swapped: the grids let go meanwhile
+        private void DetachGrids()
+        {
+            dgvByBand.DataSource = null;
+            dgvByTotal.DataSource = null;
+        }
+
+        private void AttachGrids()
+        {
+            dgvByBand.DataSource = bsGoalByBand;
+            dgvByTotal.DataSource = bsGoalTotal;
         }
 
         private void OnOpenGoalData(object sender, EventArgs e)
@@ -353,11 +368,13 @@ namespace Athena
                             {
                                 // Fill the datasets with new values from the inported file
                                 // Clear any other table, keep the name generic
+                                DetachGrids();
                                 f_GoalDataSet.Tables["goal_byband"].Clear();
                                 f_GoalDataSet.Tables["goal_total"].Clear();
                                 f_GoalDataSet = openGoalDialog.GoalDs;
                                 bsGoalByBand.DataSource = f_GoalDataSet;
                                 bsGoalTotal.DataSource = f_GoalDataSet;
+                                AttachGrids();
                             }
                         }
                         break;
@@ -847,10 +864,9 @@ namespace Athena
             if (comboBandBold.SelectedItem != null)
             {
                 string expression = "bnd = '" + comboBandBold.SelectedItem.ToString() + " ' ";
+                DetachGrids();
                 bsGoalByBand.Filter = (expression);
-                // Mono's DataGridView does not show the rows that a filter brings back to an emptied list
-                dgvByBand.DataSource = null;
-                dgvByBand.DataSource = bsGoalByBand;
+                AttachGrids();
             }
         }
 
