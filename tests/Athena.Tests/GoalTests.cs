@@ -63,13 +63,13 @@ namespace Athena.Tests
             Assert.Equal(total.Rows.Count + 1, Ui.Field<DataGridView>(editor, "dgvByTotal").Rows.Count);
         }
 
-        // The user lands on the grid's new row, types value into the column's cell, and moves on to the first row.
-        private static void TypeNewRow(DataGridView grid, int column, string value)
+        // The user types value into a cell and moves on to another row.
+        private static void Type(DataGridView grid, int row, int column, string value, int nextRow)
         {
-            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[column];
+            grid.CurrentCell = grid.Rows[row].Cells[column];
             Assert.True(grid.BeginEdit(true));
             grid.EditingControl.Text = value;
-            grid.CurrentCell = grid.Rows[0].Cells[column];
+            grid.CurrentCell = grid.Rows[nextRow].Cells[column];
         }
 
         [Fact]
@@ -141,10 +141,7 @@ namespace Athena.Tests
 
             // 7 MHz: 4 QSOs in the first hour, then its row deleted
             DataGridView byBand = Ui.Field<DataGridView>(editor, "dgvByBand");
-            byBand.CurrentCell = byBand.Rows[0].Cells[2];
-            Assert.True(byBand.BeginEdit(true));
-            byBand.EditingControl.Text = "4";
-            byBand.CurrentCell = byBand.Rows[byBand.NewRowIndex].Cells[2];
+            Type(byBand, 0, 2, "4", byBand.NewRowIndex);
             Assert.Equal(new[] { "5|1|6", "1|1|3" }, Rows(Table(editor, "goal_total")));
             byBand.CurrentCell = byBand.Rows[0].Cells[2];
             byBand.Rows[0].Selected = true;
@@ -165,12 +162,13 @@ namespace Athena.Tests
             AssertGridsShowTheGoal(editor);
 
             // 7 MHz is chosen: the new row is on 7 MHz, an hour after the row above
-            TypeNewRow(byBand, 2, "5");
+            Type(byBand, byBand.NewRowIndex, 2, "5", 0);
             DataRow added = Table(editor, "goal_byband").Rows[3];
             Assert.Equal(new object[] { GoalStart.AddHours(1), 5, 7f, 0d, 0d }, added.ItemArray.Take(5));
             AssertGridsShowTheGoal(editor);
 
-            TypeNewRow(Ui.Field<DataGridView>(editor, "dgvByTotal"), 1, "8");
+            DataGridView total = Ui.Field<DataGridView>(editor, "dgvByTotal");
+            Type(total, total.NewRowIndex, 1, "8", 0);
             Assert.Equal(new object[] { GoalStart.AddHours(1), 8, 0d, 0d }, Table(editor, "goal_total").Rows[1].ItemArray.Take(4));
             AssertGridsShowTheGoal(editor);
         }
