@@ -112,8 +112,8 @@ namespace Athena
 
         string cQuery2 = "(Sum(Ismultiplier1)+Sum(Ismultiplier2)+Sum(Ismultiplier3)) AS Mult, Sum(DXLOG.[points]) AS SumOfpoints ";
         string cQuery1 = "dateserial(Datepart('yyyy',[TS]),Datepart('m',[TS]),Datepart('d',[TS]))+timeserial(Datepart('h',[TS]),0,0)";
-        string cQuery = "SELECT " + cQuery1 + " AS [date_time], count( datepart('h', TS)) AS [count] , [band] AS bnd, operator,  " + cQuery2 + "FROM DXLOG WHERE ContestNr = " + contestNr + " GROUP BY " + cQuery1 + " , [band], operator";
-        cQuery = "SELECT [date_time],[count],[bnd],[mult],[sumofpoints],Ucase([operator]) AS [operator], [mult]*[sumofpoints] AS [score] FROM (" + cQuery + " ) ORDER BY [date_time] ASC";
+        string cQuery = "SELECT " + cQuery1 + " AS [date_time], count( datepart('h', TS)) AS [count] , operator,  " + cQuery2 + "FROM DXLOG WHERE ContestNr = " + contestNr + " GROUP BY " + cQuery1 + " , operator";
+        cQuery = "SELECT [date_time],[count],[mult],[sumofpoints],Ucase([operator]) AS [operator], [mult]*[sumofpoints] AS [score] FROM (" + cQuery + " ) ORDER BY [date_time] ASC";
 
         OleDbCommand pCommand = new OleDbCommand(cQuery, dbConnection);
         OleDbDataAdapter pDataAdapter = new OleDbDataAdapter(pCommand);
@@ -130,8 +130,8 @@ namespace Athena
 
         string cQuery2 = "(Sum(Ismultiplier1)+Sum(Ismultiplier2)+Sum(Ismultiplier3)) AS Mult, Sum(DXLOG.[points]) AS SumOfpoints ";
         string cQuery1 = "strftime('%Y %m %d %H:00',[TS])";
-        string cQuery = "SELECT " + cQuery1 + " AS [date_time], count( strftime('%H',[TS])) AS [count] , [band] AS bnd, operator,  " + cQuery2 + "FROM DXLOG WHERE ContestNr = " + contestNr + " GROUP BY " + cQuery1 + " , [band], operator";
-        cQuery = "SELECT [date_time],[count],[bnd],[mult],[sumofpoints], UPPER([operator]) AS [operator], [mult]*[sumofpoints] AS [score] FROM (" + cQuery + " ) ORDER BY [date_time] ASC";
+        string cQuery = "SELECT " + cQuery1 + " AS [date_time], count( strftime('%H',[TS])) AS [count] , operator,  " + cQuery2 + "FROM DXLOG WHERE ContestNr = " + contestNr + " GROUP BY " + cQuery1 + " , operator";
+        cQuery = "SELECT [date_time],[count],[mult],[sumofpoints], UPPER([operator]) AS [operator], [mult]*[sumofpoints] AS [score] FROM (" + cQuery + " ) ORDER BY [date_time] ASC";
 
         SQLiteCommand pCommand = new SQLiteCommand(cQuery, dbConnection);
         SQLiteDataAdapter pDataAdapter = new SQLiteDataAdapter(pCommand);

@@ -86,6 +86,10 @@ namespace Athena.Tests
             GraphPane pane = Pane(BandForm(14));
             Assert.Equal(BarType.Stack, pane.BarSettings.Type);
             Assert.Equal(new[] { "PA1ABC", "PA2XYZ" }, pane.CurveList.OfType<BarItem>().Select(Label));
+
+            // the total of all bands: one row an hour for each operator
+            DataRow[] firstHour = Ui.Field<DataTable>(Main, "dtTotalLog").Select("date_time = #10/24/2026 00:00#", "operator");
+            Assert.Equal(new[] { "PA1ABC 2 4 2", "PA2XYZ 1 3 0" }, firstHour.Select(r => string.Join(" ", r["operator"], r["count"], r["sumofpoints"], r["mult"])));
         }
 
         [Fact]

@@ -50,6 +50,20 @@ namespace Athena.Tests
 
             Assert.Equal(YaxisScaleModes.auto, Settings.YaxisScaleMode);
             Assert.Equal(100, Settings.YaxisManualBandQSO);
+
+            // with Y on Auto, OK takes the manual time range even if a maximum is wrong
+            DateTime start = new DateTime(2026, 10, 24, 1, 0, 0);
+            Ui.Answering(() => ToolButton("tsBtnScaling").PerformClick(), Ui.Dialog<FormScaling>(dialog =>
+            {
+                Ui.Field<TextBox>(dialog, "txtBoxMaxQSOBand").Text = "0";
+                Ui.Field<RadioButton>(dialog, "rbtnManualDateTime").Checked = true;
+                Ui.Field<DateTimePicker>(dialog, "PickerStartDateTime").Value = start;
+                Ui.Field<DateTimePicker>(dialog, "PickerEndDateTime").Value = start.AddHours(6);
+                Ui.Click(dialog, "OK");
+            }));
+            Assert.Equal(100, Settings.YaxisManualBandQSO);
+            Assert.Equal(start, Settings.XaxisManualStartDateTime);
+            Assert.Equal(start.ToOADate(), Pane(BandForm(14)).XAxis.Scale.Min);
         }
 
         [Fact]

@@ -180,10 +180,10 @@ namespace Athena
 
                 this._YaxisManualValues.YaxisManualTotalAccumScore = Convert.ToInt32(this.txtBoxMaxScoreTotalAccum.Text);
                 this._YaxisManualValues.YaxisManualAccumScore = Convert.ToInt32(this.txtBoxMaxScoreAccum.Text);
-
-                this.XaxisManualEndDateTime = this.PickerEndDateTime.Value;
-                this.XaxisManualStartDateTime = this.PickerStartDateTime.Value;
             }
+
+            this.XaxisManualEndDateTime = this.PickerEndDateTime.Value;
+            this.XaxisManualStartDateTime = this.PickerStartDateTime.Value;
             // set after the check: Mono raises FormClosing as soon as DialogResult is set
             this.DialogResult = DialogResult.OK;
         }
