@@ -112,17 +112,16 @@ namespace Athena
             Text = "Statistics";
             dataGridView1.Rows.Clear();
             DataGridViewRow dr;
-            foreach (float BandTown in GraphCalc.BandList())
+            foreach (float band in GraphCalc.BandList())
             {
-                float band = (float)BandTown;
                 dr = new DataGridViewRow();
                 dr.CreateCells(dataGridView1);
                 dr.Cells[0].Value = band;
                 dr.Cells[1].Value = GraphCalc.QsoTotal(band);
                 dr.Cells[2].Value = GraphCalc.MultTotal(band);
-                int PointsPerMult = GraphCalc.PointsTotal(band);
-                dr.Cells[3].Value = ConvertToEngineering(PointsPerMult);
-                dr.Cells[4].Value = ConvertToEngineering(PointsPerMult * (int)dr.Cells[2].Value);
+                int points = GraphCalc.PointsTotal(band);
+                dr.Cells[3].Value = ConvertToEngineering(points);
+                dr.Cells[4].Value = ConvertToEngineering(points * (int)dr.Cells[2].Value);
                 dataGridView1.Rows.Add(dr);
             }
             dr = new DataGridViewRow();
@@ -146,12 +145,12 @@ namespace Athena
             textBox1.Clear();
             textBox1.Multiline = true;
 
-            TimeSpan test = f_EndDateAllBands.Subtract(f_StartDateAllBands);
+            TimeSpan contestTime = f_EndDateAllBands.Subtract(f_StartDateAllBands);
             if ((score > 0) & (qso > 0))
             {
                 float pointPercent = 100 * (float)point / (float)score;
                 float qsoPerMult = (float)qso / (float)mult;
-                float TimePerMult = (float)test.TotalMinutes * qsoPerMult / (float)qso;
+                float TimePerMult = (float)contestTime.TotalMinutes * qsoPerMult / (float)qso;
                 string str = string.Format("1 MULT will add {0} ({1:##0.#}%) to score and equals {2:##0} minutes and/or {3:#0} qso's",
                     point, pointPercent, TimePerMult, qsoPerMult);
                 textBox1.AppendText(str + Environment.NewLine);
@@ -247,7 +246,7 @@ namespace Athena
                     spl.XDataMember = "timestamp";
                     spl.YDataMember = "total";
                     spl.ZDataMember = null;
-                    BarItem myCurve1 = myPane.AddBar(OperatorList[i], spl, aColor[i]);
+                    myPane.AddBar(OperatorList[i], spl, aColor[i]);
                 }
             }
         }
@@ -299,7 +298,7 @@ namespace Athena
                     spl.XDataMember = "timestamp";
                     spl.YDataMember = "total";
                     spl.ZDataMember = null;
-                    BarItem myCurve1 = myPane.AddBar(OperatorList[i], spl, aColor[i]);
+                    myPane.AddBar(OperatorList[i], spl, aColor[i]);
                 }
             }
         }
@@ -351,7 +350,7 @@ namespace Athena
                     spl.XDataMember = "timestamp";
                     spl.YDataMember = "total";
                     spl.ZDataMember = null;
-                    BarItem myCurve1 = myPane.AddBar(OperatorList[i], spl, aColor[i]);
+                    myPane.AddBar(OperatorList[i], spl, aColor[i]);
                 }
             }
         }
@@ -403,7 +402,7 @@ namespace Athena
                     spl.XDataMember = "timestamp";
                     spl.YDataMember = "total";
                     spl.ZDataMember = null;
-                    BarItem myCurve1 = myPane.AddBar(OperatorList[i], spl, aColor[i]);
+                    myPane.AddBar(OperatorList[i], spl, aColor[i]);
                 }
             }
         }
@@ -417,9 +416,9 @@ namespace Athena
                     spl.DataSource = goalType;
                     spl.XDataMember = "timestamp";
                     spl.YDataMember = "total_acc";
-                    LineItem GoallCurve = myPane.AddCurve("goal accumulated", spl, Color.Black, SymbolType.Square);  
-                    GoallCurve.Line.Width = 2;
-                    GoallCurve.IsY2Axis = true;
+                    LineItem goalCurve = myPane.AddCurve("goal accumulated", spl, Color.Black, SymbolType.Square);  
+                    goalCurve.Line.Width = 2;
+                    goalCurve.IsY2Axis = true;
                 }
                 if (mySettings.GoalHourly)
                 {
@@ -427,9 +426,9 @@ namespace Athena
                     spl.DataSource = goalType;
                     spl.XDataMember = "timestamp";
                     spl.YDataMember = "total";
-                    LineItem GoallCurve = myPane.AddCurve("goal", spl, Color.Blue, SymbolType.Diamond);  
-                    GoallCurve.Line.Width = 2;
-                    GoallCurve.IsY2Axis = false;
+                    LineItem goalCurve = myPane.AddCurve("goal", spl, Color.Blue, SymbolType.Diamond);  
+                    goalCurve.Line.Width = 2;
+                    goalCurve.IsY2Axis = false;
                 }
             }
         }
@@ -483,8 +482,8 @@ namespace Athena
             switch (mySettings.XaxisScaleMode)
             { 
                 case XaxisScaleModes.thisband:
-                    TimeSpan ts12 = f_EndDateThisBand.Subtract(f_StartDateThisBand);
-                    if (ts12.TotalHours < 6)
+                    TimeSpan thisBandTime = f_EndDateThisBand.Subtract(f_StartDateThisBand);
+                    if (thisBandTime.TotalHours < 6)
                     {
                         f_EndDateThisBand = f_StartDateThisBand.AddHours(7);
                     }
@@ -492,8 +491,8 @@ namespace Athena
                     myPane.XAxis.Scale.Min = f_StartDateThisBand.ToOADate();
                     break;
                 case XaxisScaleModes.allbands:
-                    TimeSpan ts11 = f_EndDateAllBands.Subtract(f_StartDateAllBands);
-                    if (ts11.TotalHours < 6)
+                    TimeSpan allBandsTime = f_EndDateAllBands.Subtract(f_StartDateAllBands);
+                    if (allBandsTime.TotalHours < 6)
                     {
                         f_EndDateAllBands = f_StartDateAllBands.AddHours(7);
                     }
