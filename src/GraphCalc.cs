@@ -42,7 +42,7 @@ namespace Athena {
 
         public static List<float> BandList()
         {
-            List<float> opList = new List<float>();
+            List<float> bandList = new List<float>();
             DataView dv = new DataView(dt_groupedBandAndOp);
             dv.Sort = "bnd";
             float prevBand = float.MinValue;
@@ -51,11 +51,11 @@ namespace Athena {
                 if (prevBand != (float)myDataRowView["bnd"])
                 {
                     prevBand = (float)myDataRowView["bnd"];
-                    opList.Add(prevBand);
+                    bandList.Add(prevBand);
                 }
             }
 
-            return opList;
+            return bandList;
         }
 
         public static int QsoTotal(float bnd)
@@ -73,13 +73,13 @@ namespace Athena {
 
             if (dv.Count == 0) return 0;
 
-            int temp = 0;
+            int total = 0;
             for (int i = 0; i < dv.Count; i++)
             {
-                temp += Convert.ToInt32(dv[i]["count"]);
+                total += Convert.ToInt32(dv[i]["count"]);
             }
 
-            return temp;
+            return total;
         }
 
         public static int MultTotal(float bnd)
@@ -97,13 +97,13 @@ namespace Athena {
 
             if (dv.Count == 0) return 0;
 
-            int temp = 0;
+            int total = 0;
             for (int i = 0; i < dv.Count; i++)
             {
-                temp += Convert.ToInt32(dv[i]["mult"]);
+                total += Convert.ToInt32(dv[i]["mult"]);
             }
 
-            return temp;
+            return total;
         }
 
         public static int PointsTotal(float bnd)
@@ -121,13 +121,13 @@ namespace Athena {
 
             if (dv.Count == 0) return 0;
 
-            int temp = 0;
+            int total = 0;
             for (int i = 0; i < dv.Count; i++)
             {
-                temp += Convert.ToInt32(dv[i]["sumofpoints"]);
+                total += Convert.ToInt32(dv[i]["sumofpoints"]);
             }
 
-            return temp;
+            return total;
         }
 
         public static DateTime StartDate(float bnd)
@@ -391,7 +391,7 @@ namespace Athena {
                     myDateTime = (DateTime)dv[i]["date_time"];
                 }
 
-                myDataRow["timestamp"] = (DateTime)dv[i]["date_time"];
+                myDataRow["timestamp"] = dv[i]["date_time"];
                 total += Convert.ToInt32(dv[i]["count"]);
             }
 
@@ -451,7 +451,7 @@ namespace Athena {
                     myDateTime = (DateTime)dv[i]["date_time"];
                 }
 
-                myDataRow["timestamp"] = (DateTime)dv[i]["date_time"];
+                myDataRow["timestamp"] = dv[i]["date_time"];
                 total += Convert.ToInt32(dv[i]["count"]);
             }
 
@@ -569,7 +569,7 @@ namespace Athena {
                     myDateTime = (DateTime)dv[i]["date_time"];
                 }
 
-                myDataRow["timestamp"] = (DateTime)dv[i]["date_time"];
+                myDataRow["timestamp"] = dv[i]["date_time"];
                 total += Convert.ToInt32(dv[i]["mult"]);
             }
 
@@ -694,7 +694,7 @@ namespace Athena {
                     myDateTime = (DateTime)dv[i]["date_time"];
                 }
 
-                myDataRow["timestamp"] = (DateTime)dv[i]["date_time"];
+                myDataRow["timestamp"] = dv[i]["date_time"];
                 total += Convert.ToInt32(dv[i]["mult"]);
             }
 
@@ -754,7 +754,7 @@ namespace Athena {
                     myDateTime = (DateTime)dv[i]["date_time"];
                 }
 
-                myDataRow["timestamp"] = (DateTime)dv[i]["date_time"];
+                myDataRow["timestamp"] = dv[i]["date_time"];
                 total += Convert.ToInt32(dv[i]["sumofpoints"]);
             }
 
@@ -879,7 +879,7 @@ namespace Athena {
                     myDateTime = (DateTime)dv[i]["date_time"];
                 }
 
-                myDataRow["timestamp"] = (DateTime)dv[i]["date_time"];
+                myDataRow["timestamp"] = dv[i]["date_time"];
                 total += Convert.ToInt32(dv[i]["sumofpoints"]);
             }
 
@@ -955,7 +955,7 @@ namespace Athena {
             {
                 if ((DateTime)dv[i]["date_time"] != myDateTime)
                 {
-                    CalculateScore(Plist, ref a_m, ref a_p, dtGraph, myDateTime);
+                    CalculateScore(Plist, ref a_p, ref a_m, dtGraph, myDateTime);
 
                     if (tempOpCount > 0)
                     {
@@ -980,7 +980,7 @@ namespace Athena {
             }
 
             // Remember to calculate last OM
-            CalculateScore(Plist, ref a_m, ref a_p, dtGraph, myDateTime);
+            CalculateScore(Plist, ref a_p, ref a_m, dtGraph, myDateTime);
 
             if (tempOpCount > 0)
             {
@@ -1024,7 +1024,7 @@ namespace Athena {
             {
                 if ((DateTime)dv[i]["date_time"] != myDateTime)
                 {
-                    CalculateScore(Plist, ref a_m, ref a_p, dtGraph, myDateTime);
+                    CalculateScore(Plist, ref a_p, ref a_m, dtGraph, myDateTime);
                     Plist.Clear();
                 }
 
@@ -1033,7 +1033,7 @@ namespace Athena {
             }
 
             // Remember to calculate last OM
-            CalculateScore(Plist, ref a_m, ref a_p, dtGraph, myDateTime);
+            CalculateScore(Plist, ref a_p, ref a_m, dtGraph, myDateTime);
 
             return dtGraph;
         }
@@ -1075,7 +1075,7 @@ namespace Athena {
             {
                 if ((DateTime)dv[i]["date_time"] != myDateTime)
                 {
-                    CalculateScore(Plist, ref a_m, ref a_p, dtGraph, myDateTime);
+                    CalculateScore(Plist, ref a_p, ref a_m, dtGraph, myDateTime);
                     Plist.Clear();
                 }
 
@@ -1084,7 +1084,7 @@ namespace Athena {
             }
 
             // Remember to calculate last OM
-            CalculateScore(Plist, ref a_m, ref a_p, dtGraph, myDateTime);
+            CalculateScore(Plist, ref a_p, ref a_m, dtGraph, myDateTime);
 
             return dtGraph;
         }
