@@ -57,7 +57,7 @@ namespace Athena
     }
 
     /// <summary>Gets access to SQLite Goal database.</summary>
-    public static SQLiteConnection GetDbGoalSQliteConnection()
+    public static SQLiteConnection GetDbGoalSQLiteConnection()
     {
       string cnnStr = "Data Source=" + f_DbGoalFileName;
       SQLiteConnection cnn = new SQLiteConnection(cnnStr);
@@ -166,7 +166,7 @@ namespace Athena
 
       if (DbGoalFileName.ToUpper().EndsWith(".S3DB"))
       {
-        SQLiteConnection dbConnection = GetDbGoalSQliteConnection();
+        SQLiteConnection dbConnection = GetDbGoalSQLiteConnection();
 
         string cQuery2 = "(Sum(Ismultiplier1)+Sum(Ismultiplier2)+Sum(Ismultiplier3)) AS Mult, Sum(DXLOG.[points]) AS SumOfpoints ";
         string cQuery1 = "strftime('%Y %m %d %H:00',[TS])";
@@ -205,7 +205,7 @@ namespace Athena
 
       if (DbGoalFileName.ToUpper().EndsWith(".S3DB"))
       {
-        SQLiteConnection dbConnection = GetDbGoalSQliteConnection();
+        SQLiteConnection dbConnection = GetDbGoalSQLiteConnection();
 
         string cQuery2 = "(Sum(Ismultiplier1)+Sum(Ismultiplier2)+Sum(Ismultiplier3)) AS Mult, Sum(DXLOG.[points]) AS SumOfpoints ";
         string cQuery1 = "strftime('%Y %m %d %H:00',[TS])";
@@ -284,7 +284,7 @@ namespace Athena
       {
         cQuery = "select ContestName as [Name], (date(StartDate) || ' ' || ContestName) AS [DateAndName], ContestNr from ContestInstance ORDER BY StartDate DESC";
 
-        SQLiteConnection dbConnection = GetDbGoalSQliteConnection();
+        SQLiteConnection dbConnection = GetDbGoalSQLiteConnection();
         SQLiteCommand pCommand = new SQLiteCommand(cQuery, dbConnection);
         SQLiteDataAdapter pDataAdapter = new SQLiteDataAdapter(pCommand);
 

@@ -345,10 +345,10 @@ namespace Athena
         private void OnOpenGoalData(object sender, EventArgs e)
         {
             openFileDialog1.InitialDirectory = Path.GetDirectoryName(Application.ExecutablePath);
-            string esprit = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\N1MM Logger+\\Databases";
-            if (Directory.Exists(esprit)) 
+            string defaultPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\N1MM Logger+\\Databases";
+            if (Directory.Exists(defaultPath)) 
             {
-                openFileDialog1.InitialDirectory = esprit;
+                openFileDialog1.InitialDirectory = defaultPath;
             }
             openFileDialog1.Filter = "Goal source files (*.xml; *.mdb; *.s3db)|*.xml; *.mdb;*.s3db";
             openFileDialog1.FileName = String.Empty;
@@ -599,7 +599,7 @@ namespace Athena
                     r = f_GoalDataSet.Tables["goal_total"].NewRow();
                     prevQsoDateTime = (DateTime)dv[i]["date_time"];
                 }
-                r["date_time"] = ((DateTime)dv[i]["date_time"]);
+                r["date_time"] = dv[i]["date_time"];
 
                 // sum up all QSO in the filtered row
                 count += Convert.ToInt32(dv[i]["count"]);
@@ -829,9 +829,7 @@ namespace Athena
             if (minGoalDate < f_GoalStart) { f_GoalStart = minGoalDate; }
 
             FormGoalTools toolDialog = new FormGoalTools(f_ContestStart,f_GoalStart);
-            DialogResult dr = DialogResult.None;
-
-            dr = toolDialog.ShowDialog();
+            DialogResult dr = toolDialog.ShowDialog();
             if (dr == DialogResult.OK)
             {
                 ApplyDateTimeOffset(toolDialog.ContestGoalOffset);
@@ -843,17 +841,17 @@ namespace Athena
 
             if (f_GoalDataSet.Tables["goal_byband"].Rows.Count > 0)
             {
-                foreach (DataRow In in f_GoalDataSet.Tables["goal_byband"].Rows)
+                foreach (DataRow row in f_GoalDataSet.Tables["goal_byband"].Rows)
                 {
-                    In[0] = ((DateTime)In[0]).AddHours(offsetToApply.TotalHours);
+                    row[0] = ((DateTime)row[0]).AddHours(offsetToApply.TotalHours);
                 }
             }
 
             if (f_GoalDataSet.Tables["goal_total"].Rows.Count > 0)
             {
-                foreach (DataRow In in f_GoalDataSet.Tables["goal_total"].Rows)
+                foreach (DataRow row in f_GoalDataSet.Tables["goal_total"].Rows)
                 {
-                    In[0] = ((DateTime)In[0]).AddHours(offsetToApply.TotalHours);
+                    row[0] = ((DateTime)row[0]).AddHours(offsetToApply.TotalHours);
                 }
             }
 
@@ -865,7 +863,7 @@ namespace Athena
             {
                 string expression = "bnd = '" + comboBandBold.SelectedItem.ToString() + " ' ";
                 DetachGrids();
-                bsGoalByBand.Filter = (expression);
+                bsGoalByBand.Filter = expression;
                 AttachGrids();
             }
         }

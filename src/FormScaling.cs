@@ -34,8 +34,8 @@ namespace Athena
             }
             set
             {
-                _showPointValues = (bool)value;
-                chkBoxPointVals.Checked = (bool)value;
+                _showPointValues = value;
+                chkBoxPointVals.Checked = value;
             }
         }
 
