@@ -295,8 +295,7 @@ namespace Athena
       mySettings.SelectedContest = f_contestnr;
 
       // base window  Size/Location  on WINDOWPLACEMENT
-      WindowPlacement.WINDOWPLACEMENT wPlaceHolder = WindowPlacement.GetPlacement(this.Handle);
-      mySettings.MainWindowPlacement = wPlaceHolder;
+      mySettings.MainWindowPlacement = WindowPlacement.GetPlacement(this.Handle);
       mySettings.Save();
     }
 
@@ -578,8 +577,8 @@ namespace Athena
 
     private void helpToolStripButton_Click(object sender, EventArgs e)
     {
-      AboutBox1 AboutBox = new AboutBox1();
-      AboutBox.ShowDialog();
+      AboutBox1 aboutBox = new AboutBox1();
+      aboutBox.ShowDialog();
     }
 
     private void tsCbxGraphType_SelectedIndexChanged(object sender, EventArgs e)
@@ -692,11 +691,11 @@ namespace Athena
       }
 
       // Call FormGoal 
-      FormGoal FormGoal = new FormGoal(logStart);
-      FormGoal.ShowDialog();
+      FormGoal formGoal = new FormGoal(logStart);
+      formGoal.ShowDialog();
 
-     f_GoalFileName = FormGoal.GoalFileName;
-     f_GoalEnabled = (FormGoal.GoalAccumEnabled || FormGoal.GoalHourlyEnabled);
+     f_GoalFileName = formGoal.GoalFileName;
+     f_GoalEnabled = (formGoal.GoalAccumEnabled || formGoal.GoalHourlyEnabled);
 
      // Selected Active data and display Goals (if any)
      mdiBandForms.ClearMDIBands(this);
@@ -732,27 +731,27 @@ namespace Athena
       yManualValues.YaxisManualAccumScore = Properties.Settings.Default.YaxisManualAccumScore;
 
       // Call FormScaling
-      FormScaling FormScaling = new FormScaling ();
-      FormScaling.XaxisScaleMode = Properties.Settings.Default.XaxisScaleMode;
-      FormScaling.YaxisScaleMode = Properties.Settings.Default.YaxisScaleMode;
-      FormScaling.YaxisManualValues = yManualValues;
-      FormScaling.XaxisManualEndDateTime = Properties.Settings.Default.XaxisManualEndDateTime;
-      FormScaling.XaxisManualStartDateTime = Properties.Settings.Default.XaxisManualStartDateTime;
-      FormScaling.showPointValues = Properties.Settings.Default.ShowPointValues;
+      FormScaling formScaling = new FormScaling ();
+      formScaling.XaxisScaleMode = Properties.Settings.Default.XaxisScaleMode;
+      formScaling.YaxisScaleMode = Properties.Settings.Default.YaxisScaleMode;
+      formScaling.YaxisManualValues = yManualValues;
+      formScaling.XaxisManualEndDateTime = Properties.Settings.Default.XaxisManualEndDateTime;
+      formScaling.XaxisManualStartDateTime = Properties.Settings.Default.XaxisManualStartDateTime;
+      formScaling.showPointValues = Properties.Settings.Default.ShowPointValues;
 
    
-      DialogResult ret = FormScaling.ShowDialog();
+      DialogResult ret = formScaling.ShowDialog();
 
       // check value to be returned and display properly!
       if (ret == DialogResult.OK)
       {
         // Update changes in settings
-        Properties.Settings.Default.XaxisScaleMode = FormScaling.XaxisScaleMode;
-        Properties.Settings.Default.YaxisScaleMode = FormScaling.YaxisScaleMode;
-        Properties.Settings.Default.XaxisManualEndDateTime = FormScaling.XaxisManualEndDateTime;
-        Properties.Settings.Default.XaxisManualStartDateTime = FormScaling.XaxisManualStartDateTime;
+        Properties.Settings.Default.XaxisScaleMode = formScaling.XaxisScaleMode;
+        Properties.Settings.Default.YaxisScaleMode = formScaling.YaxisScaleMode;
+        Properties.Settings.Default.XaxisManualEndDateTime = formScaling.XaxisManualEndDateTime;
+        Properties.Settings.Default.XaxisManualStartDateTime = formScaling.XaxisManualStartDateTime;
         
-        yManualValues = FormScaling.YaxisManualValues;
+        yManualValues = formScaling.YaxisManualValues;
         Properties.Settings.Default.YaxisManualTotalMult = yManualValues.YaxisManualTotalMult;
         Properties.Settings.Default.YaxisManualTotalPoints = yManualValues.YaxisManualTotalPoint;
         Properties.Settings.Default.YaxisManualTotalQSO = yManualValues.YaxisManualTotalQSO;
@@ -769,7 +768,7 @@ namespace Athena
         Properties.Settings.Default.YaxisManualAccumPoints = yManualValues.YaxisManualAccumPoint;
         Properties.Settings.Default.YaxisManualAccumQSO = yManualValues.YaxisManualAccumQSO;
         Properties.Settings.Default.YaxisManualAccumScore = yManualValues.YaxisManualAccumScore;
-        Properties.Settings.Default.ShowPointValues = FormScaling.showPointValues;
+        Properties.Settings.Default.ShowPointValues = formScaling.showPointValues;
         Properties.Settings.Default.Save();
         
         ChangeGraphType();
