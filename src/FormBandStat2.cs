@@ -438,6 +438,7 @@ namespace Athena
             Graphics g = CreateGraphics();
             myPane.YAxis.ResetAutoScale(myPane,g);
             myPane.Y2Axis.ResetAutoScale(myPane, g);
+            g.Dispose();
             myPane.BarSettings.MinClusterGap = 0.5f;
             myPane.BarSettings.ClusterScaleWidth = 0.05;
             myPane.YAxis.Scale.Min = 0;
@@ -489,6 +490,8 @@ namespace Athena
                     }
                     myPane.XAxis.Scale.Max = f_EndDateThisBand.ToOADate();
                     myPane.XAxis.Scale.Min = f_StartDateThisBand.ToOADate();
+                    myPane.XAxis.Scale.MajorUnit = DateUnit.Hour;
+                    myPane.XAxis.Scale.MinorUnit = DateUnit.Hour;
                     break;
                 case XaxisScaleModes.allbands:
                     TimeSpan allBandsTime = f_EndDateAllBands.Subtract(f_StartDateAllBands);
