@@ -124,6 +124,7 @@ namespace Athena
                 {
                     f_saveFileInitialDirectory = o.ToString();
                 }
+                key.Close();
             }
             else
             {
@@ -376,6 +377,7 @@ namespace Athena
                                 bsGoalTotal.DataSource = f_GoalDataSet;
                                 AttachGrids();
                             }
+                            openGoalDialog.Dispose();
                         }
                         break;
                     case ".XML":
@@ -413,6 +415,7 @@ namespace Athena
                         {
                             saveFileDialog1.InitialDirectory = o.ToString();
                         }
+                        key.Close();
                     }
                     else
                     {
@@ -777,6 +780,7 @@ namespace Athena
                         {
                             saveFileDialog1.InitialDirectory = o.ToString();
                         }
+                        key.Close();
                     }
                     else
                     {

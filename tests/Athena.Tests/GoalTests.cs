@@ -104,9 +104,15 @@ namespace Athena.Tests
         public void CancelInTheContestChoiceKeepsTheGoal()
         {
             FormGoal editor = OpenGoalEditor();
+            FormGoalLoadFromDB loader = null;
             Ui.Answering(() => Menu(editor, "openToolStripMenuItem"),
                 Ui.FileDialog(Log.Path),
-                Ui.Dialog<FormGoalLoadFromDB>(choice => Ui.Click(choice, "Cancel")));
+                Ui.Dialog<FormGoalLoadFromDB>(choice =>
+                {
+                    loader = choice;
+                    Ui.Click(choice, "Cancel");
+                }));
+            Assert.True(loader.IsDisposed);
             Assert.Equal(3, Table(editor, "goal_byband").Rows.Count);
             Assert.Equal(10, Table(editor, "goal_total").Rows[0]["count"]);
         }
