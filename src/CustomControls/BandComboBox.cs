@@ -44,6 +44,10 @@ namespace Athena
            
             //draw string
             e.Graphics.DrawString(item, font, brush, 0, (e.Bounds.Top + e.Bounds.Height / 2), st);     
+            if (font != Font)
+            {
+                font.Dispose();
+            }
         }
     }
 }
